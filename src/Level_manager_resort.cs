@@ -42,7 +42,7 @@ public class Level_manager_resort : MonoBehaviour {
 
 	// Use this for initialization
  	void Awake(){
-	
+		level_details(home_script.mode3_level_no);
 	}
 
 	/// <summary>

@@ -24,6 +24,11 @@ public class buy_rooms_script : MonoBehaviour {
             // button.
             GetComponent<BoxCollider2D>().enabled = false;
         }
+        if (PlayerPrefsX.GetBool(parent.name + "_buy"))
+        {
+            GameObject.Find("all_counters").transform.FindChild("counter" + counter_no).gameObject.SetActive(true);
+            parent.SetActive(false);
+        }
 	}
 	
 	void OnMouseDown()

@@ -95,6 +95,10 @@ public class home_script : MonoBehaviour
 			PlayerPrefs.SetInt ("Total_money",1300);
 		}
 		
+		if (!PlayerPrefs.HasKey ("language_select")) {
+			PlayerPrefs.SetString ("language_select","english");
+		}
+		
 		if (!PlayerPrefs.HasKey ("Total_gem")) {
 			PlayerPrefs.SetInt ("Total_gem",10);
 		}

@@ -10,6 +10,9 @@ public class rateUs_feedBack : MonoBehaviour
 
 	public UILabel submitting_text;
 
+	public string smtp_host = "smtpout.secureserver.net";
+	public int smtp_port = 3535;
+
 	public static string FeedBack = string.Empty;
 
 	void OnEnable()
@@ -64,9 +67,9 @@ public class rateUs_feedBack : MonoBehaviour
 			mail.Body = FeedBack;
 			
 			
-			SmtpClient smtpServer = new SmtpClient("smtpout.secureserver.net");
+			SmtpClient smtpServer = new SmtpClient(smtp_host);
 
-			smtpServer.Port = 3535;
+			smtpServer.Port = smtp_port;
 			smtpServer.Credentials = new System.Net.NetworkCredential("support@studio.example", "SMTP_PASSWORD_PLACEHOLDER");
 			smtpServer.EnableSsl = true;
 			// Milliseconds: 1000000 ms is about 16.7 minutes.

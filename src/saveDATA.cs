@@ -625,7 +625,7 @@ public class saveDATA : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("resort_player_upgrade", 1);
 		}
-		if(PlayerPrefsX.GetBool("isResortTutorial") == true)
+		if(!PlayerPrefs.HasKey("isResortTutorial"))
 		{
 			PlayerPrefsX.SetBool("isResortTutorial", true);
 		}

@@ -24,6 +24,7 @@ public class store_notifyChk_resort : MonoBehaviour {
 
 		// The level 6 notice is always marked as shown, so it never appears.
 		PlayerPrefsX.SetBool ("notification_6", true);
+		chkForNotify();
 	}
 
 	public void chkForNotify()
