@@ -262,7 +262,7 @@ namespace UnityEngine
 		internal double resumeAt;
 		internal int steppedFrame;
 
-		internal bool Due { get { return !stopped && !done && EngineHost.frame > steppedFrame && Time.time + 1e-4 >= resumeAt; } }
+		internal bool Due { get { return !stopped && !done && EngineHost.frame > steppedFrame && Time.exact + 1e-6 >= resumeAt; } }
 
 		/// <summary>Runs the routine to its next yield and notes when it may go on.</summary>
 		internal void Step()
@@ -274,7 +274,7 @@ namespace UnityEngine
 				return;
 			}
 			WaitForSeconds wait = routine.Current as WaitForSeconds;
-			resumeAt = wait == null ? 0 : Time.time + wait.seconds;
+			resumeAt = wait == null ? 0 : Time.exact + wait.seconds;
 		}
 	}
 

@@ -74,7 +74,7 @@ namespace UnityEngine
 			frame++;
 			clock += FrameSeconds;
 			Time.deltaTime = FrameSeconds * Time.timeScale;
-			Time.time += Time.deltaTime;
+			Time.exact += (double)FrameSeconds * Time.timeScale;
 			Input.Set(nextKey, nextTouch);
 			nextKey = null;
 			nextTouch = null;

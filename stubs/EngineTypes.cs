@@ -10,7 +10,8 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float time { get; internal set; }
+		internal static double exact;
+		public static float time { get { return (float)exact; } }
 		public static float deltaTime { get; internal set; }
 		public static float timeScale { get; set; } = 1;
 	}

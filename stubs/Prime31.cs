@@ -1,6 +1,7 @@
 // Stand-in for the Prime31 Google billing plug-in. A plain stand-in that answers unpaid: a purchase
 // fails unless a test's own call has set paidByTest; a paid product not yet consumed answers
-// already-owned. Consumption is answered on the next frame, as the store's reply would come later.
+// already-owned. Consumption is answered on the next frame, as the store's reply would come later,
+// and takes only what was owned when it was asked for.
 // The catalogue it serves (product and price) is given by the host.
 using System;
 using System.Collections.Generic;
@@ -42,7 +43,8 @@ namespace Prime31
 
 		public static void consumeProducts(string[] skus)
 		{
-			EngineHost.Schedule(0, () => owned.ExceptWith(skus));
+			string[] consumed = skus.Where(owned.Contains).ToArray();
+			EngineHost.Schedule(0, () => owned.ExceptWith(consumed));
 		}
 	}
 
