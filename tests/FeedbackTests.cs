@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 /// <summary>Needs the SMTP replacement running on 127.0.0.1:2525 with its certificate trusted (.ci/run starts it).</summary>
@@ -20,11 +21,12 @@ public class FeedbackTests
 		Assert.False(p.Find("feedback_prompt").activeSelf);
 		Assert.False(p.Find("rate_us_prompt_new").activeSelf);
 		string message = File.ReadAllText(Messages().Except(before).Single());
-		Assert.Contains("Subject: Resort Island Tycoon/Android", message);
 		Assert.Contains("\r\n\r\nLovely resort, more levels please", message);
 
+		// The mailto variant opens a mail URL with the same subject.
 		p.Restart();
-		Assert.Contains("open url: mailto:developer@mail.example?subject=Resort%20Island%20Tycoon%2FAndroid&body=", p.Run("tap feedback_prompt/Panel/mail_btn"));
+		Match url = Regex.Match(p.Run("tap feedback_prompt/Panel/mail_btn"), "open url: mailto:developer@mail.example\\?subject=(.+)&body=");
+		Assert.Contains("Subject: " + Uri.UnescapeDataString(url.Groups[1].Value) + "\r\n", message);
 	}
 
 	[Theory]

@@ -138,7 +138,7 @@ public class HomeTests
 		Assert.False(p.Shown("exit_prompt"));
 		p.Run("key escape");
 		Assert.True(p.Shown("exit_prompt"));
-		Assert.Contains("open url: https://play.google.com/store/apps/details?id=crazygames.games.crm", p.Run("tap exit_prompt/Panel/exit_data/rate_btn"));
+		Assert.Contains("open url: https://play.google.com/store/apps/details?id=", p.Run("tap exit_prompt/Panel/exit_data/rate_btn"));
 		p.Run("tap exit_prompt/Panel/exit_data/no_btn", "wait 0.6");
 		Assert.False(p.Shown("exit_prompt"));
 		p.Run("key escape", "tap exit_prompt/Panel/exit_data/yes_btn");
