@@ -17,11 +17,12 @@ namespace UnityEngine
 		/// <summary>Copies a game object and its children (names and active states) into the loaded scene.</summary>
 		public static Object Instantiate(Object original)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = (GameObject)original;
 			GameObject copy = Copy(source, null);
 			copy.name = source.name + "(Clone)";
-			copy.Activate();
-			return original is GameObject ? copy : copy.GetComponent<Component>();
+			if (copy.activeSelf)
+				copy.Activate();
+			return copy;
 		}
 
 		static GameObject Copy(GameObject source, Transform parent)

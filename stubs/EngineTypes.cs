@@ -22,7 +22,6 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public TouchPhase phase;
-		public Vector2 position;
 		public Vector2 deltaPosition;
 	}
 
@@ -46,14 +45,14 @@ namespace UnityEngine
 
 		public static Touch GetTouch(int index)
 		{
-			return new Touch { phase = touch.phase, position = touch.position, deltaPosition = touch.delta };
+			return new Touch { phase = touch.phase, deltaPosition = touch.delta };
 		}
 	}
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 1280;
-		public static int height { get; set; } = 720;
+		public static int width { get { return 1280; } }
+		public static int height { get { return 720; } }
 	}
 
 	/// <summary>Kept in prefs.txt under persistentDataPath, one "key, type, value" line each, written on each change.</summary>
@@ -129,7 +128,6 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public override string ToString() { return string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a); }
 	}
 
 	public struct Vector2
