@@ -25,14 +25,13 @@ public static class Game
 		string arg = words.Length > 1 ? words[1] : "";
 		// A path may hold spaces ("UI Root"): it is the longest start of the line that names an object.
 		string path = arg, rest = "";
-		for (int i = arg.Length; i > 0; i = arg.LastIndexOf(' ', i - 1))
-			if (EngineHost.Find(arg.Substring(0, i)) != null)
+		GameObject go = null;
+		for (int i = arg.Length; i > 0 && go == null; i = arg.LastIndexOf(' ', i - 1))
+			if ((go = EngineHost.Find(arg.Substring(0, i))) != null)
 			{
 				path = arg.Substring(0, i);
 				rest = arg.Substring(i).Trim();
-				break;
 			}
-		GameObject go = EngineHost.Find(path);
 		switch (words[0])
 		{
 		case "tap":

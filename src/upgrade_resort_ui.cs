@@ -57,9 +57,7 @@ public class upgrade_resort_ui : MonoBehaviour
 		panel.FindChild("food_text").gameObject.SetActive(is_food);
 		panel.FindChild("item_text").gameObject.SetActive(!is_food);
 
-		prompt("upgrade_panel").SetActive(true);
-		set_counter_collider_false();
-		SoundHandler.isopen_prompt=true;
+		open(prompt("upgrade_panel"));
 	}
 
 	/// <summary>
@@ -83,8 +81,7 @@ public class upgrade_resort_ui : MonoBehaviour
 		}
 		else
 		{
-			prompt("no_enough_coins").SetActive(true);
-			SoundHandler.isopen_prompt=true;
+			open(prompt("no_enough_coins"));
 		}
 	}
 
@@ -97,9 +94,7 @@ public class upgrade_resort_ui : MonoBehaviour
 		finish_gems=counter(counter_no).min_remaining+1;
 		transform.FindChild("Finish_now/Panel/gems_amount").GetComponent<UILabel>().text=finish_gems.ToString();
 
-		prompt("Finish_now").SetActive(true);
-		set_counter_collider_false();
-		SoundHandler.isopen_prompt=true;
+		open(prompt("Finish_now"));
 	}
 
 	/// <summary>
@@ -116,8 +111,7 @@ public class upgrade_resort_ui : MonoBehaviour
 		}
 		else
 		{
-			prompt("no_enough_gems").SetActive(true);
-			SoundHandler.isopen_prompt=true;
+			open(prompt("no_enough_gems"));
 		}
 	}
 
@@ -132,6 +126,13 @@ public class upgrade_resort_ui : MonoBehaviour
 	void cross_btn(GameObject g)
 	{
 		close(g.transform.parent.parent.gameObject);
+	}
+
+	void open(GameObject go)
+	{
+		go.SetActive(true);
+		set_counter_collider_false();
+		SoundHandler.isopen_prompt=true;
 	}
 
 	void close(GameObject go)
