@@ -188,6 +188,7 @@ public class store_resort : MonoBehaviour
 							GameObject.Find ("all_counters/counter"+(j+1)).GetComponent<resort_upgrade_detail>().current_upgrade = upgrade_value[j];
 							GameObject.Find ("all_counters/counter"+(j+1)).GetComponent<resort_upgrade_detail>().show_effect();
 							GameObject.Find ("all_counters/counter"+(j+1)).GetComponent<resort_upgrade_detail>().set_updated_counter();
+							GameObject.Find ("all_counters/counter"+(j+1)).GetComponent<resort_upgrade_detail>().upgrade_amount_set();
 						}
 
 							stop_notification (j+1+100);

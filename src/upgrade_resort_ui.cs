@@ -9,13 +9,14 @@ public class upgrade_resort_ui : MonoBehaviour
 {
 	int upgrade_amount, upgrade_counter_no, upgrade_gems;
 	int finish_counter_no, finish_gems;
+	static readonly string[] prompt_names={"upgrade_panel", "Finish_now", "no_enough_coins", "no_enough_gems"};
 
 	void Start()
 	{
-		prompt("upgrade_panel").SetActive(false);
-		prompt("Finish_now").SetActive(false);
-		prompt("no_enough_coins").SetActive(false);
-		prompt("no_enough_gems").SetActive(false);
+		foreach(string prompt_name in prompt_names)
+		{
+			prompt(prompt_name).SetActive(false);
+		}
 		show_totals();
 	}
 
@@ -99,10 +100,14 @@ public class upgrade_resort_ui : MonoBehaviour
 
 	/// <summary>
 	/// Pays in gems and leaves the timer no time, so the countdown's next tick completes the upgrade
-	/// and closes this prompt.
+	/// and closes this prompt. A timer already left with no time is paid, so a second tap pays nothing.
 	/// </summary>
 	void finish_now_btn()
 	{
+		if(store().get_previous_time[finish_counter_no-1]<=0)
+		{
+			return;
+		}
 		if(PlayerPrefs.GetInt("Total_gem")>=finish_gems)
 		{
 			PlayerPrefs.SetInt("Total_gem", PlayerPrefs.GetInt("Total_gem")-finish_gems);
@@ -135,11 +140,21 @@ public class upgrade_resort_ui : MonoBehaviour
 		SoundHandler.isopen_prompt=true;
 	}
 
+	/// <summary>
+	/// Hides the prompt; the counters take taps again only once none of the four prompts is open.
+	/// </summary>
 	void close(GameObject go)
 	{
 		go.SetActive(false);
-		set_counter_collider_true();
 		SoundHandler.isclose_prompt=true;
+		foreach(string prompt_name in prompt_names)
+		{
+			if(prompt(prompt_name).activeSelf)
+			{
+				return;
+			}
+		}
+		set_counter_collider_true();
 	}
 
 	public void set_counter_collider_false()

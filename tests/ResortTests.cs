@@ -65,6 +65,8 @@ public class ResortTests
 		Assert.False(p.Shown("all_counters/counter1/upgrade1"));
 		Assert.False(p.Shown("all_counters/counter1/timer_on"));
 		Assert.Equal("0", MainPanelActivity.ctx.getCallBackOfNotification(101));
+		p.Run("click all_counters/counter1");
+		Assert.Equal(("600", "2/3", "2"), (p.Label("upgrade_panel/Panel/price"), p.Label("upgrade_panel/Panel/level"), p.Label("upgrade_panel/Panel/minutes")));
 	}
 
 	[Fact]
@@ -89,7 +91,7 @@ public class ResortTests
 		p.Run("click all_counters/counter2", "tap upgrade_panel/Panel/upgrade_btn", "wait 1.1", "click all_counters/counter2");
 		Assert.True(p.Shown("Finish_now"));
 		Assert.Equal("1", p.Label("Finish_now/Panel/gems_amount"));
-		p.Run("tap Finish_now/Panel/finish_btn", "wait 1.1");
+		p.Run("tap Finish_now/Panel/finish_btn", "tap Finish_now/Panel/finish_btn", "wait 1.1");
 		Assert.Equal(9, PlayerPrefs.GetInt("Total_gem"));
 		Assert.Equal(2, PlayerPrefs.GetInt("Food2_upgrade"));
 		Assert.False(p.Shown("Finish_now"));
@@ -110,7 +112,10 @@ public class ResortTests
 		PlayerPrefs.SetInt("Total_money", 100);
 		p.Enter(1);
 		Assert.Equal("yellow_bar", p.Find("all_counters/counter1/upgrade_anim/New Sprite1").GetComponent<SpriteRenderer>().sprite.name);
-		p.Run("click all_counters/counter1", "tap upgrade_panel/Panel/upgrade_btn");
+		p.Run("click all_counters/counter1", "tap upgrade_panel/Panel/upgrade_btn", "tap no_enough_coins/Panel/cross");
+		Assert.True(p.Shown("upgrade_panel"));
+		Assert.False(p.Collider("all_counters/counter2"));
+		p.Run("tap upgrade_panel/Panel/upgrade_btn");
 		Assert.True(p.Shown("no_enough_coins"));
 		Assert.Equal(100, PlayerPrefs.GetInt("Total_money"));
 		p.Run("tap no_enough_coins/Panel/buy_btn");
