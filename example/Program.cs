@@ -44,7 +44,7 @@ public static class Game
 			string[] message = rest.Split(' ', 2);
 			object value = null;
 			if (message.Length > 1)
-				value = EngineHost.Find(message[1]) ?? (int.TryParse(message[1], out int n) ? n : (object)message[1]);
+				value = int.TryParse(message[1], out int n) ? n : (object)EngineHost.Find(message[1]) ?? message[1];
 			EngineHost.Frame(() => go.SendMessage(message[0], value));
 			break;
 		case "type":

@@ -197,8 +197,8 @@ public static class Scenes
 		GameObject panel = hs.mode3_panel = Obj(hs.Level_prompt_mode3, "mode3_panel");
 		panel.AddComponent<Animator>();
 		Label(panel, "select_level");
-		Button(panel, "back_mode3", home, "mode3_back").AddComponent<UI2DSprite>();
-		Button(panel, "next_mode3", home, "mode3_next").AddComponent<UI2DSprite>();
+		Button(panel, "back_mode3", home, "mode3_back").AddComponent<UI2DSprite>().sprite2D = Art("left_disable_btn");
+		Button(panel, "next_mode3", home, "mode3_next").AddComponent<UI2DSprite>().sprite2D = Art("right_enable_btn");
 		Button(panel, "close_mode3", home, "mode3_close");
 		for (int i = 1; i <= 50; i++)
 		{

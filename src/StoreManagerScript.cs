@@ -12,7 +12,7 @@ public class StoreManagerScript : MonoBehaviour
 	public static bool isGemsBought;
 
 	// The order of inAppScript.ConsumeMultipleProducts.
-	string[] skus = {"crazygames.games.crm.pack1", "crazygames.games.crm.pack2", "crazygames.games.crm.pack3", "crazygames.games.crm.pack4", "crazygames.games.crm.pack5","crazygames.games.crm.pack6"
+	static string[] skus = {"crazygames.games.crm.pack1", "crazygames.games.crm.pack2", "crazygames.games.crm.pack3", "crazygames.games.crm.pack4", "crazygames.games.crm.pack5","crazygames.games.crm.pack6"
 		,"crazygames.games.crm.1500coins", "crazygames.games.crm.4000coins", "crazygames.games.crm.12000coins", "crazygames.games.crm.28000coins", "crazygames.games.crm.50000coins", "crazygames.games.crm.120000coins"};
 
 	void Awake()
@@ -31,7 +31,9 @@ public class StoreManagerScript : MonoBehaviour
 		Prime31.GoogleIAB.purchaseSucceededEvent -= purchase_succeeded;
 	}
 
-	void purchase_succeeded(string sku)
+	// Static, so that no message sent to this object can reach it: only the billing's paid answer
+	// credits a purchase.
+	static void purchase_succeeded(string sku)
 	{
 		GameObject prompt = GameObject.Find("INAppHandler").GetComponent<inAppScript>().In_appConfirmationPrompt;
 		int amount = int.Parse(prompt.transform.FindChild("Panel/Coin/coin_amount").GetComponent<UILabel>().text);

@@ -642,7 +642,7 @@ public class home_script : MonoBehaviour
 			} else if (settings_prompt.activeSelf) {
 				settings_prompt.SetActive(false);
 			}else if(privacy_policy_prompt.activeSelf){
-				privacy_policy_prompt.SetActive(false);
+				privacy_policy_close();
 			}
 			else{
 				exit_prompt.SetActive(true);

@@ -166,6 +166,9 @@ public class HomeTests
 		p.Run("tap privacy_policy_prompt/close");
 		Assert.False(MainPanelActivity.ctx.adsHidden);
 		Assert.False(p.Shown("privacy_policy_prompt"));
+		p.Run("tap privacy_btn", "key escape");
+		Assert.False(p.Shown("privacy_policy_prompt"));
+		Assert.False(MainPanelActivity.ctx.adsHidden);
 	}
 
 	[Fact]

@@ -17,7 +17,8 @@ public class ShopTests
 		Assert.True(p.Shown("In_appPrompt/Panel/GemsInApp"));
 		Assert.Equal("$1.99", p.Label(Gems2 + "/amount"));
 
-		p.Run("tap " + Gems2);
+		p.Run("tap " + Gems2, "send StoreManagerScript purchase_succeeded crazygames.games.crm.pack2");
+		Assert.Equal(10, PlayerPrefs.GetInt("Total_gem"));
 		Assert.Equal("25", p.Label("In_appConfirmationPrompt/Panel/Coin/coin_amount"));
 		Assert.Contains("not paid", p.Run("tap " + Confirm, "wait 2"));
 		Assert.Equal(10, PlayerPrefs.GetInt("Total_gem"));
