@@ -75,6 +75,14 @@ public static class Scenes
 
 	static Sprite Art(string name) { return new Sprite(name); }
 
+	/// <summary>Fills each Sprite field of the script with a placeholder named after the field.</summary>
+	static void Placeholders(MonoBehaviour script)
+	{
+		foreach (var f in script.GetType().GetFields())
+			if (f.FieldType == typeof(Sprite))
+				f.SetValue(script, Art(f.Name));
+	}
+
 	static void Engine()
 	{
 		GameObject logic = new GameObject("gamelogic_engine");
@@ -164,9 +172,7 @@ public static class Scenes
 	{
 		GameObject home = new GameObject("home");
 		home_script hs = home.AddComponent<home_script>();
-		foreach (var f in typeof(home_script).GetFields())
-			if (f.FieldType == typeof(Sprite))
-				f.SetValue(hs, Art(f.Name));
+		Placeholders(hs);
 		GameObject ui = new GameObject("UI Root");
 
 		hs.money_bg = Obj(ui, "money_bg");
@@ -309,9 +315,7 @@ public static class Scenes
 			GameObject counter = Obj(all, "counter" + i, i < 9 || i > 12);
 			counter.AddComponent<BoxCollider2D>();
 			resort_upgrade_detail detail = counter.AddComponent<resort_upgrade_detail>();
-			foreach (var f in typeof(resort_upgrade_detail).GetFields())
-				if (f.FieldType == typeof(Sprite))
-					f.SetValue(detail, Art(f.Name));
+			Placeholders(detail);
 			detail.counter_name = counters[i - 1];
 			detail.max_upgrade = 3;
 			bool food = i <= 6;
