@@ -77,8 +77,10 @@ namespace com.games.apps.main
 		{
 			var notifications = Notifications();
 			if (notifications.Remove(id))
+			{
+				Keep(notifications);
 				Print("notification " + id + " cancelled");
-			Keep(notifications);
+			}
 		}
 
 		/// <summary>The seconds left before the notification is due; 0 or less when due or unknown.</summary>
