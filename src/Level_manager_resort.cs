@@ -408,8 +408,8 @@ public class Level_manager_resort : MonoBehaviour {
 			customer_type1_count = 2;
 			customer_type2_count = 3;
 			customer_type3_count = 3;
-			customer_order1_count = 0;
-			customer_order2_count = 2;
+			customer_order1_count = 2;
+			customer_order2_count = 1;
 			customer_order3_count = 5;
 			break;
 		case 18:
@@ -637,8 +637,8 @@ public class Level_manager_resort : MonoBehaviour {
 			customer_type1_count = 6;
 			customer_type2_count = 3;
 			customer_type3_count = 4;
-			customer_order1_count = 4;
-			customer_order2_count = 1;
+			customer_order1_count = 6;
+			customer_order2_count = 0;
 			customer_order3_count = 7;
 			break;
 		case 30:
@@ -688,7 +688,7 @@ public class Level_manager_resort : MonoBehaviour {
 			burger_count = 6;
 			newspaper_count = 5;
 			coffee_count = 6;
-			pizza_count = 5;
+			pizza_count = 6;
 			milk_count = 4;
 			drink_count = 4;
 			customer_type1_count = 7;
@@ -724,7 +724,7 @@ public class Level_manager_resort : MonoBehaviour {
 			total_item = 30;
 			total_customer = 14;
 			burger_count = 6;
-			newspaper_count = 3;
+			newspaper_count = 4;
 			coffee_count = 6;
 			pizza_count = 6;
 			milk_count = 4;

@@ -20,6 +20,7 @@ public class garbage_handling : MonoBehaviour {
 
         }
 
+       StopCoroutine("active_arrow");
        StartCoroutine("active_arrow");
     }
 

@@ -18,6 +18,16 @@ public class ResortTests
 		Assert.Equal(new[] { 1, 1, 2, 3, 3 }, level.custType.OrderBy(x => x));
 		Assert.Equal(new[] { 1, 1, 1, 1, 3 }, level.custOrderNO.OrderBy(x => x));
 		Assert.Equal(new[] { "Food1", "Food1", "Food4", "Food4", "Food6", "Food6", "Food6" }, level.custItemNO.OrderBy(x => x));
+
+		// Every level has one order size and one type per customer, and its order sizes add up to its items.
+		for (int n = 1; n <= 50; n++)
+		{
+			level.custType.Clear();
+			level.custOrderNO.Clear();
+			level.custItemNO.Clear();
+			level.level_details(n);
+			Assert.Equal((n, level.total_customer, level.total_customer, level.custItemNO.Count), (n, level.custType.Count, level.custOrderNO.Count, level.custOrderNO.Sum()));
+		}
 	}
 
 	[Fact]
