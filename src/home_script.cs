@@ -317,6 +317,8 @@ public class home_script : MonoBehaviour
 			// one.
 			if(l_no_3>10){
 				mode3_panel.transform.FindChild("back_mode3").GetComponent<UI2DSprite>().sprite2D=left_enable_btn;
+			}else{
+				mode3_panel.transform.FindChild("back_mode3").GetComponent<UI2DSprite>().sprite2D=left_disable_btn;
 			}
 			
 			// Animates and resets the scale of the last level played, so it stands out when the

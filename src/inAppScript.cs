@@ -219,34 +219,34 @@ public class inAppScript : MonoBehaviour {
 			GameObject.Find ("UI Root").transform.FindChild("no_enough_gems").gameObject.SetActive(false);
 			
 			GameObject.Find ("UI Root").GetComponent<upgrade_resort_ui>().set_counter_collider_false();
-			string txt = "You don't have enough coins";
+			string txt = "You don't have enough gems";
 			switch(PlayerPrefs.GetString("language_select")){
 			case "english":
-				txt = "You don't have enough coins";
+				txt = "You don't have enough gems";
 				break;
 			case "france":
-				txt = "Vous n'avez pas assez de pièces";
+				txt = "Vous n'avez pas assez de gemmes";
 				break;
 			case "russian":
-				txt = "У вас недостаточно монет";
+				txt = "У вас недостаточно драгоценных камней";
 				break;
 			case "korean":
-				txt = "동전이 충분하지 않습니다.";
+				txt = "보석이 충분하지 않습니다.";
 				break;
 			case "japenese":
-				txt = "あなたは十分な硬貨を持っていない";
+				txt = "あなたは十分な宝石を持っていない";
 				break;
 			case "spanish":
-				txt = "No tienes suficientes monedas";
+				txt = "No tienes suficientes gemas";
 				break;
 			case "portuguese":
-				txt = "Você não tem moedas suficientes";
+				txt = "Você não tem jóias suficientes";
 				break;
 			case "german":
-				txt = "Sie haben nicht genug Münzen";
+				txt = "Sie haben nicht genug Edelsteine";
 				break;
 			case "italian":
-				txt = "Non si dispone di abbastanza monete";
+				txt = "Non si dispone di abbastanza gemme";
 				break;
 				
 			}

@@ -76,19 +76,8 @@ public class rateUs_feedBack : MonoBehaviour
 			smtpServer.Timeout = 1000000;
 			smtpServer.DeliveryMethod = SmtpDeliveryMethod.Network;
 
-			try 
-			{
-				smtpServer.Send(mail);
-				Debug.Log("success");
-			} 
-			catch (System.Exception e) 
-			{
-				Debug.Log("Error"+e);
-			}
-			
-			// Runs after success or caught failure alike.
-			gameObject.SetActive(false);
-			rate_us_prompt_new.SetActive(false);
+			// Sent off the main thread, so the game and the submitting animation go on meanwhile.
+			StartCoroutine(send_mail(smtpServer, mail));
 		}
 		else
 		{
@@ -97,6 +86,31 @@ public class rateUs_feedBack : MonoBehaviour
 			g.transform.FindChild("feedBackText").gameObject.SetActive(false);
 			g.transform.FindChild("feedBackText").gameObject.SetActive(true);
 		}
+	}
+
+	IEnumerator send_mail(SmtpClient smtpServer, MailMessage mail)
+	{
+		System.Threading.Tasks.Task send;
+		try
+		{
+			send = smtpServer.SendMailAsync(mail);
+		}
+		catch (System.Exception e)
+		{
+			send = System.Threading.Tasks.Task.FromException(e);
+		}
+		while(!send.IsCompleted)
+			yield return null;
+		if(send.IsFaulted)
+			Debug.Log("Error"+send.Exception.InnerException);
+		else
+			Debug.Log("success");
+		mail.Dispose();
+		smtpServer.Dispose();
+
+		// Runs after success or caught failure alike.
+		gameObject.SetActive(false);
+		rate_us_prompt_new.SetActive(false);
 	}
 
 	IEnumerator submitting_anim()

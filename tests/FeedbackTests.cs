@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xunit;
 
 /// <summary>Needs the SMTP replacement running on 127.0.0.1:2525 with its certificate trusted (.ci/run starts it).</summary>
@@ -16,7 +17,16 @@ public class FeedbackTests
 	{
 		using Play p = new Play();
 		string[] before = Messages();
-		string said = p.Run("type feedback_prompt/Panel/mail_box/Label Lovely resort, more levels please", "tap feedback_prompt/Panel/submit_btn");
+		p.Run("type feedback_prompt/Panel/mail_box/Label Lovely resort, more levels please", "tap feedback_prompt/Panel/submit_btn", "wait 0.5");
+		// The game goes on while the mail is sent; the prompt closes at the first frame after.
+		Assert.True(p.Shown("feedback_prompt"));
+		Assert.Equal("Submitting..", p.Label("feedback_prompt/Panel/submit_btn/submitText"));
+		string said = "";
+		for (int i = 0; i < 100 && p.Find("feedback_prompt").activeSelf; i++)
+		{
+			Thread.Sleep(100);
+			said += p.Run("wait 0.05");
+		}
 		Assert.Contains("success", said);
 		Assert.False(p.Find("feedback_prompt").activeSelf);
 		Assert.False(p.Find("rate_us_prompt_new").activeSelf);
