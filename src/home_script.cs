@@ -44,21 +44,21 @@ public class home_script : MonoBehaviour
 		language_btn.SetActive(false);
 		Tutorial.SetActive(false);
 		
-		using (AndroidJavaClass jo1 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject1 = jo1.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject1.Call ("hideSplashView");
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("hideSplashView");
 			}
 		}
 		
-		using (AndroidJavaClass jo13 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject13 = jo13.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject13.Call ("hideplusOneButton",false);
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("hideplusOneButton",false);
 			}
 		}
 		
-		using (AndroidJavaClass jo17 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject17 = jo17.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject17.Call ("hideAds",false);
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("hideAds",false);
 			}
 		}
 		
@@ -660,9 +660,9 @@ public class home_script : MonoBehaviour
 	
 	void exit_yes(){
 		
-		using (AndroidJavaClass jo1 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject1 = jo1.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject1.Call ("exit_Activity");
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("exit_Activity");
 			}
 		}
 		
@@ -772,11 +772,11 @@ public class home_script : MonoBehaviour
 	{
 		if(!In_appPrompt.activeSelf)
 		{
-			float cam_ani_pos_x = Input.mousePosition.x;
+			float pos_x = Input.mousePosition.x;
 			// Mouse y is flipped so that it is measured from the top of the screen. The swipe area
 			// is then from 44% of the width to the right edge, and from 44% to 90% of the height
 			// counted down from the top.
-			float cam_ani_pos_y = Screen.height - Input.mousePosition.y;
+			float pos_y = Screen.height - Input.mousePosition.y;
 			
 			if(Input.touchCount>0)
 			{
@@ -794,7 +794,7 @@ public class home_script : MonoBehaviour
 					
 					// If the finger moves more than 5 px to the left in one frame, the next screen
 					// is shown.
-					if(cam_ani_pos_x>Screen.width*0.44f&&cam_ani_pos_x<Screen.width&&cam_ani_pos_y>Screen.height*0.44f&&cam_ani_pos_y<Screen.height*0.9&&deltaMove.x<-5.0f&&!gettouch)
+					if(pos_x>Screen.width*0.44f&&pos_x<Screen.width&&pos_y>Screen.height*0.44f&&pos_y<Screen.height*0.9&&deltaMove.x<-5.0f&&!gettouch)
 					{
 						gettouch=true;
 						
@@ -808,7 +808,7 @@ public class home_script : MonoBehaviour
 					}
 					// If the finger moves more than 5 px to the right in one frame, the previous
 					// screen is shown.
-					if(cam_ani_pos_x>Screen.width*0.44f&&cam_ani_pos_x<Screen.width&&cam_ani_pos_y>Screen.height*0.44f&&cam_ani_pos_y<Screen.height*0.9&&deltaMove.x>5.0f&&!gettouch)
+					if(pos_x>Screen.width*0.44f&&pos_x<Screen.width&&pos_y>Screen.height*0.44f&&pos_y<Screen.height*0.9&&deltaMove.x>5.0f&&!gettouch)
 					{
 						gettouch=true;
 						
@@ -880,27 +880,27 @@ public class home_script : MonoBehaviour
 	void score_btn()
 	{
 		if(!privacy_policy_prompt.activeSelf){
-			using (AndroidJavaClass jo1 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-				using (AndroidJavaObject javaObject1 = jo1.GetStatic<AndroidJavaObject> ("ctx")) {
-					is_login = javaObject1.Call<bool> ("isLogin");
+			using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+				using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+					is_login = activity.Call<bool> ("isLogin");
 				}
 			}
 			
 			if(!is_login)
 			{
 				
-				using (AndroidJavaClass jo2 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-					using (AndroidJavaObject javaObject2 = jo2.GetStatic<AndroidJavaObject> ("ctx")) {
-						javaObject2.Call("onSignInButtonClicked");
+				using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+					using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+						activity.Call("onSignInButtonClicked");
 					}
 				}
 			}
 			
 			else
 			{
-				using (AndroidJavaClass jo3 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-					using (AndroidJavaObject javaObject3 = jo3.GetStatic<AndroidJavaObject> ("ctx")) {
-						javaObject3.Call("onShowLeaderboardsRequested");
+				using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+					using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+						activity.Call("onShowLeaderboardsRequested");
 					}
 				}
 			}
@@ -1157,9 +1157,9 @@ public class home_script : MonoBehaviour
 	void privacy_policy_open(){
 		privacy_policy_prompt.SetActive(true);
 		
-		using (AndroidJavaClass jo17 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject17 = jo17.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject17.Call ("hideAds",true);
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("hideAds",true);
 			}
 		}
 		
@@ -1168,9 +1168,9 @@ public class home_script : MonoBehaviour
 	void privacy_policy_close(){
 		privacy_policy_prompt.SetActive(false);
 		
-		using (AndroidJavaClass jo17 = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
-			using (AndroidJavaObject javaObject17 = jo17.GetStatic<AndroidJavaObject> ("ctx")) {
-				javaObject17.Call ("hideAds",false);
+		using (AndroidJavaClass activityClass = new AndroidJavaClass ("com.games.apps.main.MainPanelActivity")) {
+			using (AndroidJavaObject activity = activityClass.GetStatic<AndroidJavaObject> ("ctx")) {
+				activity.Call ("hideAds",false);
 			}
 		}
 		
