@@ -605,9 +605,9 @@ public class home_script : MonoBehaviour
 		
 		currentDate = System.DateTime.Now.Date;
 		System.TimeSpan difference = currentDate.Subtract(installationDate.Date);
-		string days = difference.Days.ToString ();
+		int days = difference.Days;
 		
-		if (System.Convert.ToInt16 (days) == 1) {
+		if (days == 1) {
 			int temp=PlayerPrefs.GetInt ("daily_bonus_day");
 			temp++;
 			
@@ -618,7 +618,7 @@ public class home_script : MonoBehaviour
 			}
 			
 			show_daily_bonus();
-		} else if (System.Convert.ToInt16 (days) > 1) {
+		} else if (days > 1) {
 			PlayerPrefs.SetInt ("daily_bonus_day", 1);
 			
 			show_daily_bonus();

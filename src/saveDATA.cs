@@ -215,8 +215,7 @@ public class saveDATA : MonoBehaviour
 	
 	bool CheckLocalSaveFile()
 	{
-		bool chk = File.Exists(filePath+fileNameLocal+fileExt);
-		return chk;
+		return File.Exists(filePath+fileNameLocal+fileExt);
 	}
 
 	/// <summary>
