@@ -35,7 +35,7 @@ public class CloudSaveTests
 	}
 
 	[Fact]
-	public void J12_first_signed_in_launch_merges_the_cloud_save_and_reloads_home()
+	public void First_signed_in_launch_merges_the_cloud_save_and_reloads_home()
 	{
 		using Play p = new Play();
 		Assert.True(MainPanelActivity.ctx.signedIn);

@@ -13,7 +13,7 @@ public class FeedbackTests
 	static string[] Messages() { return Directory.Exists(Mail) ? Directory.GetFiles(Mail) : new string[0]; }
 
 	[Fact]
-	public void J11_feedback_is_mailed_and_the_prompt_closes()
+	public void Feedback_is_mailed_and_the_prompt_closes()
 	{
 		using Play p = new Play();
 		string[] before = Messages();

@@ -6,7 +6,7 @@ using Xunit;
 public class HomeTests
 {
 	[Fact]
-	public void J1_first_launch_writes_defaults_and_shows_home()
+	public void First_launch_writes_defaults_and_shows_home()
 	{
 		using Play p = new Play();
 		Assert.Equal("home", Application.loadedLevelName);
@@ -31,7 +31,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J2_next_day_shows_the_next_reward_claimed_once()
+	public void Next_day_shows_the_next_reward_claimed_once()
 	{
 		using Play p = new Play();
 		PlayerPrefs.SetString("dailybonus_date", DateTime.Now.AddDays(-1).ToBinary().ToString());
@@ -70,7 +70,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J3_level_picker_pages_and_loads_the_picked_level()
+	public void Level_picker_pages_and_loads_the_picked_level()
 	{
 		using Play p = new Play();
 		PlayerPrefs.SetInt("current_level_mode3", 15);
@@ -95,7 +95,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J4_settings_toggle_sound_and_music()
+	public void Settings_toggle_sound_and_music()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6", "tap setting_btn");
@@ -114,7 +114,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J5_a_language_changes_home_and_shop_texts()
+	public void A_language_changes_home_and_shop_texts()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6", "tap language_btn", "tap language_prompt/Panel/italian/btn");
@@ -130,7 +130,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J6_back_key_closes_the_top_prompt_else_asks_to_exit()
+	public void Back_key_closes_the_top_prompt_else_asks_to_exit()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6", "tap setting_btn", "key escape");
@@ -146,7 +146,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J7_leaderboard_signs_in_first()
+	public void Leaderboard_signs_in_first()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6");
@@ -157,7 +157,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J8_privacy_policy_hides_ads_and_blocks_the_top_bar()
+	public void Privacy_policy_hides_ads_and_blocks_the_top_bar()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6", "tap privacy_btn", "tap setting_btn");
@@ -172,7 +172,7 @@ public class HomeTests
 	}
 
 	[Fact]
-	public void J9_coming_soon_shine_and_story()
+	public void Coming_soon_shine_and_story()
 	{
 		using Play p = new Play();
 		p.Run("tap building_extra2");

@@ -9,7 +9,7 @@ public class ResortTests
 	static resort_player Player() { return EngineHost.Find("Player").GetComponent<resort_player>(); }
 
 	[Fact]
-	public void J13_the_picked_level_sets_its_numbers_and_lists()
+	public void The_picked_level_sets_its_numbers_and_lists()
 	{
 		using Play p = new Play();
 		p.Enter(5);
@@ -52,7 +52,7 @@ public class ResortTests
 	}
 
 	[Fact]
-	public void J14_counter_upgrade_runs_its_timer_and_applies_at_zero()
+	public void Counter_upgrade_runs_its_timer_and_applies_at_zero()
 	{
 		using Play p = new Play();
 		p.Enter(1);
@@ -148,7 +148,7 @@ public class ResortTests
 	}
 
 	[Fact]
-	public void J15_a_ready_room_is_bought_and_stays_bought()
+	public void A_ready_room_is_bought_and_stays_bought()
 	{
 		using Play p = new Play();
 		PlayerPrefsX.SetBool("room14_ready_tobuy", true);
@@ -181,7 +181,7 @@ public class ResortTests
 	}
 
 	[Fact]
-	public void J16_luggage_and_cart_items_queue_for_the_player()
+	public void Luggage_and_cart_items_queue_for_the_player()
 	{
 		using Play p = new Play();
 		p.Enter(1);
@@ -200,7 +200,7 @@ public class ResortTests
 	}
 
 	[Fact]
-	public void J17_garbage_arrow_shows_after_five_seconds()
+	public void Garbage_arrow_shows_after_five_seconds()
 	{
 		using Play p = new Play();
 		p.Enter(1);
@@ -211,7 +211,7 @@ public class ResortTests
 	}
 
 	[Fact]
-	public void J18_a_store_notice_shows_once_on_its_level()
+	public void A_store_notice_shows_once_on_its_level()
 	{
 		using Play p = new Play();
 		p.Enter(13);

@@ -7,7 +7,7 @@ public class ShopTests
 	const string Confirm = "In_appConfirmationPrompt/Panel/Coin/buy_btn";
 
 	[Fact]
-	public void J10_shop_pages_prices_and_purchases()
+	public void Shop_pages_prices_and_purchases()
 	{
 		using Play p = new Play();
 		p.Run("wait 0.6", "tap buy_coin");
